@@ -171,23 +171,23 @@ namespace Artech.TemplateEngine
 				throw new ApplicationException ("Attribute \"" + basedonatt.Name + "\" must be defined Based on a Domain.");
 			
 
-			base.Write(writer, (object)"<Object Type=\"Attribute\" Id=\"OAVAttributeSubtypeOrderedValues\" name=\"");
+			base.Write(writer, "<Object Type=\"Attribute\" Id=\"OAVAttributeSubtypeOrderedValues\" name=\"");
 
-			base.Write(writer, (object)PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.SystemSubtypeAttribute (attname, suffixForDefinitionAttributes));
+			base.Write(writer, PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.SystemSubtypeAttribute (attname, suffixForDefinitionAttributes));
 
-			base.Write(writer, (object)"\" >\r\n      <Properties><Property><Name>Name</Name><Value>");
+			base.Write(writer, "\" >\r\n      <Properties><Property><Name>Name</Name><Value>");
 
-			base.Write(writer, (object)PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.SystemSubtypeAttribute (attname, suffixForDefinitionAttributes));
+			base.Write(writer, PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.SystemSubtypeAttribute (attname, suffixForDefinitionAttributes));
 
-			base.Write(writer, (object)"</Value></Property><Property><Name>Title</Name><Value>");
+			base.Write(writer, "</Value></Property><Property><Name>Title</Name><Value>");
 
-			base.Write(writer, (object)systematt.Title);
+			base.Write(writer, systematt.Title);
 
-			base.Write(writer, (object)"</Value></Property><Property><Name>idBasedOn</Name><Value>Domain:");
+			base.Write(writer, "</Value></Property><Property><Name>idBasedOn</Name><Value>Domain:");
 
-			base.Write(writer, (object)dom.Id);
+			base.Write(writer, dom.Id);
 
-			base.Write(writer, (object)"</Value></Property><Property><Name>IsDefault</Name><Value>False</Value></Property></Properties>\t\r\n</Object>\r\n");
+			base.Write(writer, "</Value></Property><Property><Name>IsDefault</Name><Value>False</Value></Property></Properties>\t\r\n</Object>\r\n");
 
 		}
 
