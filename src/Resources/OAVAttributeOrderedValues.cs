@@ -140,7 +140,7 @@ namespace Artech.TemplateEngine
 		{
 			PXOAVInstance oavinstance = PXOAVInstance.Load (this.Instance);
 
-			PXOAVSettings pxoavsettings = PXOAVSettings.Get (((KBObject) this.Instance).Model );
+			PXOAVSettings pxoavsettings = PXOAVSettings.Get (this.Instance.Model );
 			GlobalOAVConfig.FromXml(pxoavsettings);
 			GlobalConfigGeneral.FromXml (pxoavsettings.ToXmlDocument());
 			System.Xml.XmlDocument patternxml = ((PatternBasePart) this.Instance.PatternPart).ToXmlDocument();
