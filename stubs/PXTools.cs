@@ -5,11 +5,9 @@ namespace PuntoExe.Patterns.PXTools.Helper
 {
 	public class GlobalConfigGeneral
 	{
-		public static XmlDocument Document { get; private set; }
-
+		// Nothing in this pattern reads PXTools' general settings, so they are not kept.
 		public static void FromXml(XmlDocument document)
 		{
-			Document = document;
 		}
 	}
 }
